@@ -1,5 +1,4 @@
-// Plays the CAD host and its COM caller: drags entity 1 of a new drawing along the points typed on
-// standard input. Arguments: myObjectID x y z.
+// Plays the CAD host and its COM caller on entity 1. Arguments: myObjectID x y z.
 using System;
 using System.Globalization;
 using Autodesk.AutoCAD.ApplicationServices;
@@ -10,11 +9,11 @@ using ClassLibrary;
 Database db = new Database();
 Entity entity = new Entity();
 db.Add(entity);
-Application.DocumentManager.MdiActiveDocument = new Document(db, new Editor(Console.In));
+Application.DocumentManager.MdiActiveDocument = new Document { Database = db, Editor = new Editor(Console.In) };
 
 DragByID drag = new DragByID
 {
-    myObjectID = long.Parse(args[0], CultureInfo.InvariantCulture),
+    myObjectID = long.Parse(args[0]),
     x = double.Parse(args[1], CultureInfo.InvariantCulture),
     y = double.Parse(args[2], CultureInfo.InvariantCulture),
     z = double.Parse(args[3], CultureInfo.InvariantCulture)

@@ -16,13 +16,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
     public class Document
     {
-        public Database Database { get; }
-        public Editor Editor { get; }
-
-        public Document(Database database, Editor editor)
-        {
-            Database = database;
-            Editor = editor;
-        }
+        public Database Database { get; init; }
+        public Editor Editor { get; init; }
     }
 }

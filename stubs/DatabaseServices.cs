@@ -22,7 +22,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public class Entity
     {
-        // A new entity stands at the origin.
         public Point3d Position { get; internal set; }
 
         public void TransformBy(Matrix3d transform)
@@ -59,7 +58,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class Transaction : IDisposable
     {
         internal Database Database;
-        // Where each entity opened for write stood, so that an uncommitted transaction undoes its moves.
+        // Positions to put back unless committed.
         private readonly Dictionary<Entity, Point3d> opened = new Dictionary<Entity, Point3d>();
 
         public Entity GetObject(ObjectId id, OpenMode mode)

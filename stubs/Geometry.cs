@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's geometry types: only what the project calls.
+// Stand-in for the CAD host's geometry types.
 using System.Globalization;
 
 namespace Autodesk.AutoCAD.Geometry
@@ -45,7 +45,7 @@ namespace Autodesk.AutoCAD.Geometry
 
     public struct Matrix3d
     {
-        // Only displacements are made here, so the matrix keeps just its translation.
+        // Only displacements are made, so only the translation is kept.
         internal Vector3d Translation;
 
         public static Matrix3d Displacement(Vector3d vector)

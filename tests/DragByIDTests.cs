@@ -11,12 +11,12 @@ public class DragByIDTests
     private readonly Entity entity = new Entity();
     private readonly StringWriter drawn = new StringWriter();
 
-    // Joins the host as the example does: entity 1 in the active document, the cursor typed.
+    // Joins the host as the example does.
     private DragByID Start(long id, string cursor)
     {
         Database db = new Database();
         db.Add(entity);
-        Application.DocumentManager.MdiActiveDocument = new Document(db, new Editor(new StringReader(cursor)));
+        Application.DocumentManager.MdiActiveDocument = new Document { Database = db, Editor = new Editor(new StringReader(cursor)) };
         Console.SetOut(drawn);
         return new DragByID { myObjectID = id, x = 1, y = 2 };
     }
