@@ -59,7 +59,7 @@ namespace ClassLibrary
 
                 using (Autodesk.AutoCAD.DatabaseServices.Transaction tr = db.TransactionManager.StartTransaction())
                 {
-                    entityToDrag = (Autodesk.AutoCAD.DatabaseServices.Entity)tr.GetObject(new Autodesk.AutoCAD.DatabaseServices.ObjectId((int)oID), Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite);
+                    entityToDrag = (Autodesk.AutoCAD.DatabaseServices.Entity)tr.GetObject(new Autodesk.AutoCAD.DatabaseServices.ObjectId((nint)oID), Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite);
                     // Drag runs inside the transaction so the entity stays open for write while
                     // Sampler moves it, and Commit then saves the final position.
                     ed.Drag(this);

@@ -7,9 +7,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public struct ObjectId
     {
-        internal readonly int Value;
+        internal readonly nint Value;
 
-        public ObjectId(int value)
+        public ObjectId(nint value)
         {
             Value = value;
         }
@@ -33,14 +33,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public class Database
     {
-        internal readonly List<Entity> Entities = new List<Entity>();
+        internal readonly Dictionary<nint, Entity> Entities = new Dictionary<nint, Entity>();
 
         public TransactionManager TransactionManager => new TransactionManager { Database = this };
 
         // Ids start at 1, as 0 means no entity.
         public ObjectId Add(Entity entity)
         {
-            Entities.Add(entity);
+            Entities.Add(Entities.Count + 1, entity);
             return new ObjectId(Entities.Count);
         }
     }
@@ -63,7 +63,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public Entity GetObject(ObjectId id, OpenMode mode)
         {
-            Entity entity = Database.Entities[id.Value - 1];
+            Entity entity = Database.Entities[id.Value];
             opened.TryAdd(entity, entity.Position);
             return entity;
         }

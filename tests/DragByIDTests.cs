@@ -32,11 +32,12 @@ public class DragByIDTests
     }
 
     [Fact]
-    public void IdZeroStartsNoDrag()
+    public void IdZeroOrUnknownMovesNothing()
     {
         DragByID drag = Start(0, "4 6 0\n");
 
         Assert.False(drag.DragIt());
+        Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => Start(1L << 32 | 1, "4 6 0\n").DragIt());
         Assert.Equal("(0,0,0)", entity.Position.ToString());
         Assert.Equal("", drawn.ToString());
     }
