@@ -61,10 +61,8 @@ namespace ClassLibrary
                 {
                     entityToDrag = (Autodesk.AutoCAD.DatabaseServices.Entity)tr.GetObject(new Autodesk.AutoCAD.DatabaseServices.ObjectId((nint)oID), Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite);
                     // Drag runs inside the transaction so the entity stays open for write while
-                    // Sampler moves it, and Commit then saves the final position.
-                    ed.Drag(this);
-                    
-                    tr.Commit();
+                    // Sampler moves it, and Commit then saves the final position unless it was cancelled.
+                    if (ed.Drag(this).Status == Autodesk.AutoCAD.EditorInput.PromptStatus.OK) tr.Commit();
                 }
 
             }
@@ -72,6 +70,7 @@ namespace ClassLibrary
             protected override Autodesk.AutoCAD.EditorInput.SamplerStatus Sampler(Autodesk.AutoCAD.EditorInput.JigPrompts prompts)
             {
                 Autodesk.AutoCAD.EditorInput.PromptPointResult pPTrez = prompts.AcquirePoint();
+                if (pPTrez.Status != Autodesk.AutoCAD.EditorInput.PromptStatus.OK) return Autodesk.AutoCAD.EditorInput.SamplerStatus.Cancel;
                 currentCursorPosition = pPTrez.Value;
 
                 if (CursorHasMoved(0.0) == true)

@@ -1,4 +1,5 @@
-// Stand-in for the CAD host's editor: the cursor is a reader of typed points, one "x y z" a line.
+// Stand-in for the CAD host's editor: the cursor is a reader of typed points, one "x y z" a line;
+// "esc" is the Escape key.
 using System;
 using System.Globalization;
 using System.IO;
@@ -10,21 +11,39 @@ namespace Autodesk.AutoCAD.EditorInput
     public enum SamplerStatus
     {
         OK,
-        NoChange
+        NoChange,
+        Cancel
     }
 
-    public class PromptPointResult
+    public enum PromptStatus
+    {
+        OK,
+        Cancel
+    }
+
+    public class PromptResult
+    {
+        public PromptStatus Status { get; internal set; }
+    }
+
+    public class PromptPointResult : PromptResult
     {
         public Point3d Value { get; internal set; }
     }
 
     public class JigPrompts
     {
-        internal Point3d Cursor;
+        internal string Cursor;
 
         public PromptPointResult AcquirePoint()
         {
-            return new PromptPointResult { Value = Cursor };
+            if (Cursor == "esc")
+            {
+                return new PromptPointResult { Status = PromptStatus.Cancel };
+            }
+            double[] xyz = Array.ConvertAll(Cursor.Split(' ', StringSplitOptions.RemoveEmptyEntries),
+                part => double.Parse(part, CultureInfo.InvariantCulture));
+            return new PromptPointResult { Value = new Point3d(xyz[0], xyz[1], xyz[2]) };
         }
     }
 
@@ -44,19 +63,23 @@ namespace Autodesk.AutoCAD.EditorInput
             this.cursorInput = cursorInput;
         }
 
-        // Samples the cursor until its input ends, redrawing after each sample the jig takes.
-        public void Drag(DrawJig jig)
+        // Samples the cursor until its input ends or the jig cancels, redrawing after each sample it takes.
+        public PromptResult Drag(DrawJig jig)
         {
             string line;
             while ((line = cursorInput.ReadLine()) != null)
             {
-                double[] xyz = Array.ConvertAll(line.Split(' ', StringSplitOptions.RemoveEmptyEntries),
-                    part => double.Parse(part, CultureInfo.InvariantCulture));
-                if (jig.Sampler(new JigPrompts { Cursor = new Point3d(xyz[0], xyz[1], xyz[2]) }) == SamplerStatus.OK)
+                SamplerStatus status = jig.Sampler(new JigPrompts { Cursor = line });
+                if (status == SamplerStatus.Cancel)
+                {
+                    return new PromptResult { Status = PromptStatus.Cancel };
+                }
+                if (status == SamplerStatus.OK)
                 {
                     jig.WorldDraw(new WorldDraw());
                 }
             }
+            return new PromptResult();
         }
     }
 }

@@ -32,6 +32,14 @@ public class DragByIDTests
     }
 
     [Fact]
+    public void EscapeCancelsTheDrag()
+    {
+        Start(1, "4 6 0\nesc\n").DragIt();
+
+        Assert.Equal("(0,0,0)", entity.Position.ToString());
+    }
+
+    [Fact]
     public void IdZeroOrUnknownMovesNothing()
     {
         DragByID drag = Start(0, "4 6 0\n");
