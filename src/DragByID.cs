@@ -69,9 +69,9 @@ namespace ClassLibrary
 
             protected override Autodesk.AutoCAD.EditorInput.SamplerStatus Sampler(Autodesk.AutoCAD.EditorInput.JigPrompts prompts)
             {
-                Autodesk.AutoCAD.EditorInput.PromptPointResult pPTrez = prompts.AcquirePoint();
-                if (pPTrez.Status != Autodesk.AutoCAD.EditorInput.PromptStatus.OK) return Autodesk.AutoCAD.EditorInput.SamplerStatus.Cancel;
-                currentCursorPosition = pPTrez.Value;
+                Autodesk.AutoCAD.EditorInput.PromptPointResult result = prompts.AcquirePoint();
+                if (result.Status != Autodesk.AutoCAD.EditorInput.PromptStatus.OK) return Autodesk.AutoCAD.EditorInput.SamplerStatus.Cancel;
+                currentCursorPosition = result.Value;
 
                 if (CursorHasMoved(0.0) == true)
                 {
