@@ -73,7 +73,7 @@ namespace ClassLibrary
                 if (result.Status != Autodesk.AutoCAD.EditorInput.PromptStatus.OK) return Autodesk.AutoCAD.EditorInput.SamplerStatus.Cancel;
                 currentCursorPosition = result.Value;
 
-                if (CursorHasMoved(0.0) == true)
+                if (CursorHasMoved(0.0))
                 {
                     // GetVectorTo points from current back to previous, so it is negated to get
                     // the cursor's step. Previous (1,2,0) and current (4,6,0) give (-3,-4,0),
